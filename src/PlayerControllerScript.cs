@@ -222,6 +222,13 @@ public class PlayerControllerScript : MonoBehaviour
 			rigidbody2D.velocity = new Vector3 (3f, 20f);
 			transform.rotation  = Quaternion.Slerp(transform.rotation , Quaternion.Euler(0.5f,0,0),Time.deltaTime*2);
 		}
+		// Reaching the flag wins the mission: the same single panel as on losing, with GameStatus true.
+		if (col.tag == "Finish" && !FinishMenuAdded) {
+			MissionFinishPanel.transform.GetComponent<GameFinishScript>().GameStatus = true;
+			Instantiate (MissionFinishPanel, new Vector2 (0f, 0f), MissionFinishPanel.rotation);
+			PlayerLiveStatus = false;
+			FinishMenuAdded = true;
+		}
 	}
 
 	
