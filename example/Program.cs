@@ -1,0 +1,71 @@
+// The host's part (what the engine does): starts at scene 0 and runs frames from typed commands,
+// printing after each one the scene, the GUI calls of the last frame and the Player's position.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main()
+	{
+		PlayerPrefs.Open("PlayerPrefs.txt");
+		Engine.builder = Scenes.Build;
+		Engine.Load(0);
+		string line;
+		while (!Engine.quit && (line = Console.ReadLine()) != null)
+		{
+			Run(line);
+			Console.Write(Report());
+		}
+	}
+
+	/// <summary>touch X Y [N]: the pointer held at GUI point X,Y for N frames; key K [N]: key K held
+	/// for N frames, then one frame released; wait N: N frames with no input.</summary>
+	public static void Run(string line)
+	{
+		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		try
+		{
+			int frames = word.Length > 2 && word[0] != "touch" ? int.Parse(word[2]) : word.Length > 3 ? int.Parse(word[3]) : 1;
+			if (word[0] == "touch")
+			{
+				Vector2 point = new Vector2(float.Parse(word[1], CultureInfo.InvariantCulture), float.Parse(word[2], CultureInfo.InvariantCulture));
+				for (int i = 0; i < frames; i++)
+					Step(point, i == 0);
+			}
+			else if (word[0] == "key")
+			{
+				KeyCode key = Enum.Parse<KeyCode>(word[1]);
+				for (int i = 0; i < frames; i++)
+					Step(null, false, key);
+				Step(null, false);
+			}
+			else
+			{
+				for (int i = int.Parse(word[1]); i > 0; i--)
+					Step(null, false);
+			}
+		}
+		catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+		{
+			Console.WriteLine("commands: touch X Y [N], key K [N], wait N; keys: " + string.Join(" ", Enum.GetNames<KeyCode>()));
+		}
+	}
+
+	static void Step(Vector2? touch, bool press, params KeyCode[] keys)
+	{
+		if (Engine.quit)
+			return;
+		Input.Set(touch, press, keys);
+		Engine.Frame();
+	}
+
+	static string Report()
+	{
+		string report = "scene " + Application.loadedLevel + "\n" + string.Join("", GUI.calls.ConvertAll(c => c + "\n"));
+		GameObject player = GameObject.FindWithTag("Player");
+		if (player != null)
+			report += string.Format(CultureInfo.InvariantCulture, "Player ({0:0.##}, {1:0.##})\n", player.transform.position.x, player.transform.position.y);
+		return report;
+	}
+}
