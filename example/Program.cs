@@ -26,30 +26,36 @@ public static class Program
 		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		try
 		{
-			int frames = word.Length > 2 && word[0] != "touch" ? int.Parse(word[2]) : word.Length > 3 ? int.Parse(word[3]) : 1;
 			if (word[0] == "touch")
 			{
 				Vector2 point = new Vector2(float.Parse(word[1], CultureInfo.InvariantCulture), float.Parse(word[2], CultureInfo.InvariantCulture));
-				for (int i = 0; i < frames; i++)
+				for (int i = 0, frames = word.Length > 3 ? int.Parse(word[3]) : 1; i < frames; i++)
 					Step(point, i == 0);
 			}
 			else if (word[0] == "key")
 			{
 				KeyCode key = Enum.Parse<KeyCode>(word[1]);
-				for (int i = 0; i < frames; i++)
+				for (int i = 0, frames = word.Length > 2 ? int.Parse(word[2]) : 1; i < frames; i++)
 					Step(null, false, key);
 				Step(null, false);
 			}
-			else
+			else if (word[0] == "wait")
 			{
 				for (int i = int.Parse(word[1]); i > 0; i--)
 					Step(null, false);
 			}
+			else
+				Usage();
 		}
 		catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
 		{
-			Console.WriteLine("commands: touch X Y [N], key K [N], wait N; keys: " + string.Join(" ", Enum.GetNames<KeyCode>()));
+			Usage();
 		}
+	}
+
+	static void Usage()
+	{
+		Console.WriteLine("commands: touch X Y [N], key K [N], wait N; keys: " + string.Join(" ", Enum.GetNames<KeyCode>()));
 	}
 
 	static void Step(Vector2? touch, bool press, params KeyCode[] keys)

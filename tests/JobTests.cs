@@ -124,6 +124,8 @@ public class JobTests : Play
 		Assert.Equal(20 * Math.Sin(5 * Math.PI / 180), shell.GetComponent<Rigidbody2D>().velocity.y, 3);
 		Assert.Contains(" 59 Score: 0", text);
 		Assert.True(gun.GetComponent<Animator>().parameters.ContainsKey("Shoot"));
+		Run("key DownArrow");
+		Assert.Equal(0, gun.GetComponent<PlayerGunController>().angle);
 	}
 
 	[Fact]
