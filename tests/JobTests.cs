@@ -99,6 +99,9 @@ public class JobTests : Play
 		Assert.Equal(85.2, Tank.transform.position.x, 2);
 		Assert.Contains("Label (28,10,200,40)  60 Score: 0 Level 1", text);
 		Assert.Contains("DrawTexture (265.82,35,27,10) TankMarker", text);
+		Run("wait 150");
+		Assert.Equal(97.64, Tank.transform.position.x, 2);
+		Assert.Equal(0, Tank.rigidbody2D.velocity.x);
 		Engine.Load(2);
 		Run("touch 50 500 10");
 		Assert.Equal(74, Tank.transform.position.x, 2);
@@ -149,9 +152,10 @@ public class JobTests : Play
 	public void LosingShowsOneGrayPanelAndSavesNothing()
 	{
 		Engine.Load(2);
-		Run("wait 1");
+		Run("key D 10");
 		Tank.Hurting(1000);
-		string text = Run("wait 3");
+		string text = Run("wait 150");
+		Assert.Equal(0, Tank.rigidbody2D.velocity.x);
 		Assert.Single(With<GameFinishScript>());
 		Assert.Empty(GameObject.FindGameObjectsWithTag("EnemyTank"));
 		Assert.Contains("Label (200,100,10,10) Score 0", text);

@@ -106,7 +106,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Gravity and motion for each body; a falling body whose box overlaps a solid box is set on
-		/// top of it. Then OnTriggerEnter2D for each pair of a body's box and another that begin to
+		/// top of it, and ground friction (0.4) slows its x velocity toward 0, after it has moved.
+		/// Then OnTriggerEnter2D for each pair of a body's box and another that begin to
 		/// overlap, one of them a trigger.
 		/// </summary>
 		static void Step(float dt)
@@ -135,6 +136,7 @@ namespace UnityEngine
 						p = o.transform.position;
 						o.transform.position = new Vector3(p.x, other.transform.position.y + (other.size.y + box.size.y) / 2, p.z);
 						body.velocity.y = 0;
+						body.velocity.x = Math.Sign(body.velocity.x) * Math.Max(Math.Abs(body.velocity.x) - 0.4f * 9.81f * body.gravityScale * dt, 0);
 					}
 					else if ((other.isTrigger || box.isTrigger) && !now.Contains(Tuple.Create(other, box)))
 						now.Add(Tuple.Create(box, other));
