@@ -1,15 +1,16 @@
 // The host's part (what the engine does): starts at scene 0 and runs frames from typed commands,
-// printing after each one the scene, the GUI calls of the last frame and the Player's position.
+// printing after each one the scene, the GUI calls of the last frame, the Player's position and
+// the sprites shown.
 using System;
 using System.Globalization;
 using UnityEngine;
 
 public static class Program
 {
-	public static void Main()
+	public static void Main(string[] args)
 	{
 		PlayerPrefs.Open("PlayerPrefs.txt");
-		Engine.builder = Scenes.Build;
+		Engine.builder = Builder(args);
 		Engine.Load(0);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
@@ -17,6 +18,20 @@ public static class Program
 			Run(line);
 			Console.Write(Report());
 		}
+	}
+
+	/// <summary>The example's scenes; with the argument MissionsMenu, scene 1 is the sprite-button menu.</summary>
+	public static Action<int> Builder(string[] args)
+	{
+		if (args.Length == 0 || args[0] != "MissionsMenu")
+			return Scenes.Build;
+		return index =>
+		{
+			if (index == 1)
+				Scenes.MissionsMenuScene();
+			else
+				Scenes.Build(index);
+		};
 	}
 
 	/// <summary>touch X Y [N]: the pointer held at GUI point X,Y for N frames; key K [N]: key K held
@@ -72,6 +87,12 @@ public static class Program
 		GameObject player = GameObject.FindWithTag("Player");
 		if (player != null)
 			report += string.Format(CultureInfo.InvariantCulture, "Player ({0:0.##}, {1:0.##})\n", player.transform.position.x, player.transform.position.y);
+		foreach (GameObject o in Engine.objects)
+		{
+			SpriteRenderer look = o.GetComponent<SpriteRenderer>();
+			if (look != null && look.sprite != null)
+				report += "Sprite " + o.name + " " + look.sprite.name + "\n";
+		}
 		return report;
 	}
 }

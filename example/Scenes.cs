@@ -50,7 +50,7 @@ public static class Scenes
 	}
 
 	/// <summary>The sprite-button mission menu: MissionsMenu and 15 buttons tagged Button, 5 x 3,
-	/// ButtonID 0..14 opening scenes 2..16.</summary>
+	/// each with a blank sprite named after it, ButtonID 0..14 opening scenes 2..16.</summary>
 	public static void MissionsMenuScene()
 	{
 		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
@@ -59,7 +59,7 @@ public static class Scenes
 		{
 			GameObject button = new GameObject("Button" + i) { tag = "Button" };
 			button.transform.position = new Vector3(i % 5 * 2 - 4, 2 - i / 5 * 2, 0);
-			button.AddComponent<SpriteRenderer>();
+			button.AddComponent<SpriteRenderer>().sprite = new Sprite { name = button.name };
 			Box(button, 1.5f, 1.5f, false);
 			MissionStartButton start = Fill(button.AddComponent<MissionStartButton>());
 			start.ButtonID = i;

@@ -52,20 +52,16 @@ public class JobTests : Play
 	{
 		PlayerPrefs.SetInt("miss1", 0);
 		PlayerPrefs.SetInt("miss2", 1);
-		Engine.builder = index => Scenes.MissionsMenuScene();
-		Engine.Load(1);
-		Engine.builder = Scenes.Build;
-		Run("wait 1");
+		Engine.builder = Program.Builder(new[] { "MissionsMenu" });
+		Engine.Load(0);
+		Run("touch 400 300", "wait 1");
 		Assert.Equal("NonAccessBtn", GameObject.Find("Button2").GetComponent<SpriteRenderer>().sprite.name);
-		Assert.Null(GameObject.Find("Button1").GetComponent<SpriteRenderer>().sprite);
+		Assert.Equal("Button1", GameObject.Find("Button1").GetComponent<SpriteRenderer>().sprite.name);
 		Run("touch 400 180");
 		Assert.Equal(1, Application.loadedLevel);
 		Run("touch 280 180");
 		Assert.Equal(3, Application.loadedLevel);
-		Engine.builder = index => Scenes.MissionsMenuScene();
-		Engine.Load(1);
-		Engine.builder = Scenes.Build;
-		Run("touch 160 180");
+		Run("key Escape", "touch 400 300", "touch 160 180");
 		Assert.Equal(2, Application.loadedLevel);
 	}
 
