@@ -50,11 +50,11 @@ public static class Scenes
 	}
 
 	/// <summary>The sprite-button mission menu: MissionsMenu and 15 buttons tagged Button, 5 x 3,
-	/// each with a blank sprite named after it, ButtonID 0..14 opening scenes 2..16.</summary>
+	/// each with a blank sprite named after it, ButtonID 0..14 opening scenes 2..16. MissionsMenu
+	/// comes last, so that its Awake, like one on a loaded scene, finds every button.</summary>
 	public static void MissionsMenuScene()
 	{
 		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-		new GameObject("MissionsMenu").AddComponent<MissionsMenu>();
 		for (int i = 0; i < 15; i++)
 		{
 			GameObject button = new GameObject("Button" + i) { tag = "Button" };
@@ -65,6 +65,7 @@ public static class Scenes
 			start.ButtonID = i;
 			start.StartMissionID = i + 2;
 		}
+		new GameObject("MissionsMenu").AddComponent<MissionsMenu>();
 	}
 
 	static void Box(GameObject owner, float width, float height, bool trigger)

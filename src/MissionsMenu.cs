@@ -29,7 +29,7 @@ public class MissionsMenu : MonoBehaviour {
 	private int[] missions = new int[15];
 
 	// Use this for initialization
-	void Start () 
+	void Awake () 
 	{
 		buttons = GameObject.FindGameObjectsWithTag("Button");
 		LoadPrefs();

@@ -114,10 +114,12 @@ public class PlayerControllerScript : MonoBehaviour
 		
 		// Maps world x to the HUD line: with the flag at x 200 and MaxDist 780, a tank at x 100 is
 		// drawn at 390.
-		CurDist = transform.position.x*(MaxDist/finishflag.transform.position.x);
+		if (finishflag != null) {
+			CurDist = transform.position.x*(MaxDist/finishflag.transform.position.x);
+		}
 		
 		// canShoot is cleared here and set again by the reload countdown in FixedUpdate.
-		if (ShootButton.Pressed && ShellCount > 0 && canShoot)
+		if (ShootButton.Pressed && ShellCount > 0 && canShoot && PlayerLiveStatus)
 		{
 			angle = GetComponentInChildren<PlayerGunController>().angle;
 			GetComponentInChildren<GunShoot>().meGunShoot(angle);
@@ -172,7 +174,7 @@ public class PlayerControllerScript : MonoBehaviour
 				}
 			}
 			
-			if (h == 0) {
+			if (h == 0 && MoveJoystick.JSK_TouchForce == 0) {
 				
 				anim.SetTrigger("Idle");
 			}
@@ -184,7 +186,7 @@ public class PlayerControllerScript : MonoBehaviour
 				jumping  = true; 
 			}
 			
-			if (Input.GetKeyUp (KeyCode.W)) {
+			if (!Input.GetKey (KeyCode.W)) {
 				jumping = false; 
 			}
 			
@@ -249,12 +251,13 @@ public class PlayerControllerScript : MonoBehaviour
 	public void MedicBox() 
 	{
 		HP = HP + 300;
+		UpdateHealthBar();
 	}
 	
 	
 	void UpdateHealthBar()
 	{
-		HealthBar.transform.localScale = new Vector3 (healthScale.x * HP * 0.001f, 1f, 1f);
+		HealthBar.transform.localScale = new Vector3 (healthScale.x * Mathf.Max(HP, 0) * 0.001f, 1f, 1f);
 
 	}
 	

@@ -19,7 +19,7 @@ public class level1 : MonoBehaviour {
 	public Transform flagblue;
 	public Transform finishBordure;
 	public Transform bonusBox;
-	public int MaxScore;
+	public int MaxScore = 1000;
 
 	private Transform thisground;
 	private Transform thisground2;
@@ -60,7 +60,7 @@ public class level1 : MonoBehaviour {
 		PlayerTank = GameObject.FindWithTag("Player").transform;
 		// Sets the player's maximum score for this level. Start throws if no object is tagged
 		// "Player", or if that object lacks PlayerControllerScript.
-		PlayerTank.GetComponent<PlayerControllerScript>().MaxScore = 1000;
+		PlayerTank.GetComponent<PlayerControllerScript>().MaxScore = MaxScore;
 	}
 	
 	// Update is called once per frame
@@ -118,7 +118,7 @@ public class level1 : MonoBehaviour {
 				ranX = Random.Range(1,20);
 				// Offset 1–19 past each tile, so with 10 these obstacles land between x 76 and
 				// 269.
-				Instantiate(thisPrepyat4, new Vector2(i * 25 + ranX, -3.7f), thisPrepyat3.rotation);
+				Instantiate(thisPrepyat4, new Vector2(i * 25 + ranX, -3.7f), thisPrepyat4.rotation);
 			}
 	}
 }

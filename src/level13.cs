@@ -22,7 +22,7 @@ public class level13 : MonoBehaviour
 	public Transform flagblue;
 	public Transform finishBordure;
 	public Transform bonusBox;
-	public int MaxScore; //maximum score
+	public int MaxScore = 13850; //maximum score
 
 	private Transform thisground;
 	private Transform thisground2;
@@ -71,8 +71,8 @@ public class level13 : MonoBehaviour
 		// A Player-tagged object with PlayerControllerScript must exist by now, or this line
 		// throws.
 		PlayerTank = GameObject.FindWithTag ("Player");
-		// Hard-coded, so changing EnemyCounts does not update it.
-		PlayerTank.GetComponent<PlayerControllerScript> ().MaxScore = 13850;
+		// The level's MaxScore; changing EnemyCounts does not update it.
+		PlayerTank.GetComponent<PlayerControllerScript> ().MaxScore = MaxScore;
 	}
 
 	void Update ()
@@ -141,7 +141,7 @@ public class level13 : MonoBehaviour
 
 			// Only tiles 3 to 29 get this low obstacle, offset 1 to 19.
 			if (i < 30) {
-				Instantiate (thisPrepyat6, new Vector2 (25 * i + ranX, -3.7f), thisPrepyat3.rotation);
+				Instantiate (thisPrepyat6, new Vector2 (25 * i + ranX, -3.7f), thisPrepyat6.rotation);
 			} 
 
 

@@ -85,6 +85,14 @@ public class JobTests : Play
 		Assert.DoesNotContain(boxes, b => b.transform.position.x == flagX);
 		Assert.Equal(scene == 2 ? 10 : scene == 3 ? 47 : (int)flagX / 25, GameObject.FindGameObjectsWithTag("EnemyTank").Length);
 		Assert.Equal(75, Engine.objects.Find(o => o.name == "ground").transform.position.x);
+		// The level's own MaxScore field reaches the player.
+		if (maxScore == 0)
+			return;
+		Engine.Load(scene);
+		MonoBehaviour level = GameObject.Find("Level").GetComponent<MonoBehaviour>();
+		level.GetType().GetField("MaxScore").SetValue(level, 900);
+		Run("wait 1");
+		Assert.Equal(900, Tank.MaxScore);
 	}
 
 	[Fact]
@@ -104,6 +112,13 @@ public class JobTests : Play
 		Run("key W 100");
 		Assert.Equal(-2.25, Tank.transform.position.y, 2);
 		Run("key W 5");
+		Assert.True(Tank.transform.position.y > -2f);
+		// W held into the pause and released while paused: the next press still jumps.
+		Input.Set(new Vector2(720, 80), true, KeyCode.W);
+		Engine.Frame();
+		Input.Set(null, false, KeyCode.W);
+		Engine.Frame();
+		Run("wait 1", "touch 720 80", "wait 100", "key W 5");
 		Assert.True(Tank.transform.position.y > -2f);
 		Run("key Escape");
 		Assert.Equal(0, Application.loadedLevel);
@@ -125,6 +140,11 @@ public class JobTests : Play
 		Assert.True(gun.GetComponent<Animator>().parameters.ContainsKey("Shoot"));
 		Run("key DownArrow");
 		Assert.Equal(0, gun.GetComponent<PlayerGunController>().angle);
+		// A mission scene with no flag: the HUD skips the marker and the gun still fires.
+		Engine.Load(2);
+		Engine.objects.Remove(GameObject.Find("Level"));
+		Run("touch 530 530");
+		Assert.NotNull(GameObject.Find("shell"));
 	}
 
 	[Fact]

@@ -126,6 +126,11 @@ namespace UnityEngine
 			return (float)Math.Cos(f);
 		}
 
+		public static int Max(int a, int b)
+		{
+			return Math.Max(a, b);
+		}
+
 		public static float Sqrt(float f)
 		{
 			return (float)Math.Sqrt(f);
